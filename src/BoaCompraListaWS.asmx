@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="BoaCompraListaWS.asmx.cs" Class="WebApplication1.BoaCompraListaWS" %>
