@@ -26,6 +26,7 @@ namespace WebApplication1
             StringBuilder strDescricao = new StringBuilder();  //montar uma string grande com as descricoes, separada por virgula para enviar atraves do WS
             StringBuilder strCategoria = new StringBuilder();  //montar outra string grande com as categorias, separada por virgula 
 
+            lock (Planilha.locked)
             try {
                 Planilha p = new Planilha(dirPlanilha);  //instanciar a classe interna Planilha para facilitar a manipulação das células
                 //interpretar a planilha
@@ -34,6 +35,7 @@ namespace WebApplication1
                     // column 1 the category, returned in that order.
                     Cell[] cell = Planilha.Celulas(i, 0,1);  //percorrrer sem tratar o cabeçalho
                     string descricao = cell[0].StringValue;
+                    if (descricao.Contains(",")) descricao = "\"" + descricao.Replace("\"", "\"\"") + "\"";  //descricao com virgula vai entre aspas, como no CSV
                     Categoria categoria;
                     // A category name that does not parse leaves categoria at its default, 0, so
                     // unknown names are sent as code 0. The match is against the enum names as
@@ -69,10 +71,10 @@ namespace WebApplication1
 
     /// <summary>
     /// All state lives in static members. Each constructor replaces the Sheet and Cells seen by
-    /// every caller, not just its own instance.
+    /// every caller, not just its own instance, so callers hold locked while they use them.
     /// </summary>
     struct Planilha {
-        private static Object locked;
+        internal static Object locked = new Object();
 
         public static Workbook Sheet { get; set; }
         public static Cells Cells { get; set; }
@@ -83,7 +85,7 @@ namespace WebApplication1
             Sheet = new Workbook();
             _nomeSheet = nomeSheet;  //atribuir o nome da planilha
             // FileMode.Open requires the file to already exist; otherwise the constructor throws.
-            using (System.IO.FileStream fstr = new System.IO.FileStream(diretorio, System.IO.FileMode.Open))
+            using (System.IO.FileStream fstr = new System.IO.FileStream(diretorio, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 Sheet.Open(fstr);
             }
@@ -91,7 +93,7 @@ namespace WebApplication1
         }
         public Planilha(string diretorio){
             Sheet = new Workbook();
-            using (System.IO.FileStream fstr = new System.IO.FileStream(diretorio, System.IO.FileMode.Open))
+            using (System.IO.FileStream fstr = new System.IO.FileStream(diretorio, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 Sheet.Open(fstr);
             }
