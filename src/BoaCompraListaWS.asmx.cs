@@ -28,7 +28,7 @@ namespace WebApplication1
 
             lock (Planilha.locked)
             try {
-                Planilha p = new Planilha(dirPlanilha);  //instanciar a classe interna Planilha para facilitar a manipulação das células
+                new Planilha(dirPlanilha);  //instanciar a classe interna Planilha para facilitar a manipulação das células
                 //interpretar a planilha
                 for (int i = 1;  i <  Planilha.Cells.MaxDataRow+1; i++) {  //percorrer toda a planilha somente com 2 colunas
                     // Row 0 is the header and is skipped. Column 0 holds the description and
